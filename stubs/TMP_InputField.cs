@@ -1,0 +1,8 @@
+// Stand-in for TextMeshPro: a field the player types into.
+namespace TMPro
+{
+    public class TMP_InputField : UnityEngine.Component
+    {
+        public string text = "";
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for TextMeshPro: a text; nothing is drawn.
+namespace TMPro
+{
+    public class TMP_Text : UnityEngine.Component
+    {
+        public string text;
+    }
+}

@@ -119,7 +119,7 @@ public static class Program
         else if (sceneName == "Game")
         {
             PlayerFormatting playerFormatting = Make("Player Formatting", 0, 0).AddComponent<PlayerFormatting>();
-            GameObject segment = Box("Segment", 0, 0, "Obstacle", 1, 1);
+            GameObject segment = Box("Segment", 0, 0, "Obstacle");
             PlayerLoop.objects.Remove(segment);
             KeyCode[] keys = { KeyCode.W, KeyCode.S, KeyCode.A, KeyCode.D, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow,
                 KeyCode.I, KeyCode.K, KeyCode.J, KeyCode.L, KeyCode.Keypad8, KeyCode.Keypad5, KeyCode.Keypad4, KeyCode.Keypad6 };
@@ -127,7 +127,7 @@ public static class Program
             GameObject[] scores = new GameObject[4];
             for (int i = 0; i < 4; i++)
             {
-                players[i] = Box("Player " + (i + 1), i % 2 == 0 ? -20 : 20, i < 2 ? 10 : -10, "Player", 1, 1);
+                players[i] = Box("Player " + (i + 1), i % 2 == 0 ? -20 : 20, i < 2 ? 10 : -10, "Player");
                 Snake snake = players[i].AddComponent<Snake>();
                 snake.sprite = players[i].AddComponent<SpriteRenderer>();
                 snake.segmentPrefab = segment.transform;
@@ -145,7 +145,7 @@ public static class Program
             Box("Left Wall", -30, 0, "Obstacle", 1, 31);
             Box("Right Wall", 30, 0, "Obstacle", 1, 31);
             BoxCollider2D gridArea = Box("Grid Area", 0, 0, "Untagged", 58, 28).GetComponent<BoxCollider2D>();
-            Box("Food", 0, 0, "Food", 1, 1).AddComponent<Food>().gridArea = gridArea;
+            Box("Food", 0, 0, "Food").AddComponent<Food>().gridArea = gridArea;
         }
         else if (sceneName == "End Game")
         {
@@ -164,7 +164,7 @@ public static class Program
         return obj;
     }
 
-    static GameObject Box(string name, float x, float y, string tag, float width, float height)
+    static GameObject Box(string name, float x, float y, string tag, float width = 1, float height = 1)
     {
         GameObject obj = Make(name, x, y, tag);
         obj.AddComponent<BoxCollider2D>().size = new Vector2(width, height);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI: a button whose clicks call its listeners.
+// Stand-in for the Unity engine's UI: a button whose clicks call its listeners.
 namespace UnityEngine.UI
 {
     public class Button : Component

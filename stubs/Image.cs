@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI: shows a sprite; nothing is drawn.
+// Stand-in for the Unity engine's UI: shows a sprite; nothing is drawn.
 namespace UnityEngine.UI
 {
     public class Image : Component

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI: an outline around a graphic; nothing is drawn.
+// Stand-in for the Unity engine's UI: an outline around a graphic; nothing is drawn.
 namespace UnityEngine.UI
 {
     public class Outline : Component

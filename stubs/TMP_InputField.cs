@@ -1,4 +1,4 @@
-// Stand-in for TextMeshPro: a field the player types into.
+// Stand-in for the Unity engine's TextMeshPro: a field the player types into.
 namespace TMPro
 {
     public class TMP_InputField : UnityEngine.Component

@@ -1,4 +1,4 @@
-// Stand-in for TextMeshPro: a text; nothing is drawn.
+// Stand-in for the Unity engine's TextMeshPro: a text; nothing is drawn.
 namespace TMPro
 {
     public class TMP_Text : UnityEngine.Component

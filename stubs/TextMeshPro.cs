@@ -1,4 +1,4 @@
-// Stand-in for TextMeshPro: a text in the world.
+// Stand-in for the Unity engine's TextMeshPro: a text in the world.
 namespace TMPro
 {
     public class TextMeshPro : TMP_Text

@@ -115,7 +115,8 @@ public class JobTests
     public void WinOpensEndGameWithTheWinner()
     {
         using ExampleRun run = new ExampleRun(TwoPlayers);
-        run.SteerPlayer1(() => run.screen.StartsWith("scene End Game"));
+        run.SteerPlayer1(() => run.screen.Contains("\"Ann's Score: 20\""));
+        Assert.StartsWith("scene End Game\n", run.Send("wait 1"));
         Assert.Contains("\nWinner (0, 2) \"Ann is the Winner!\"\n", run.screen);
         Assert.True(run.Quits("click Quit"));
     }

@@ -97,7 +97,15 @@ public class JobTests
     [Fact]
     public void CrashIntoAWallResetsTheSnake()
     {
-        using ExampleRun run = new ExampleRun("click 1 Player", "click P1 Red", "type P1_Name Ann", "click Play", "wait 5", "press W", "wait 15");
+        using ExampleRun run = new ExampleRun("click 1 Player", "click P1 Red", "type P1_Name Ann", "click Play", "wait 5");
+        run.SteerPlayer1(() => run.screen.Contains("\"Ann's Score: 1\""));
+        (int x, int y) head;
+        do
+        {
+            head = run.Positions("Player 1")[0];
+            run.Send("wait 1");
+        }
+        while (Math.Abs(run.Positions("Player 1")[0].x - head.x) + Math.Abs(run.Positions("Player 1")[0].y - head.y) == 1);
         Assert.Equal((-10, 0), run.Positions("Player 1")[0]);
         Assert.Equal(2, run.Positions("Segment(Clone)").Count);
         Assert.Contains("\"Ann's Score: 0\"", run.screen);

@@ -56,8 +56,9 @@ public class ExampleRun : IDisposable
     /// <summary>
     /// Steers Player 1 toward the food the screen shows, one frame a line, until done. A turn is
     /// pressed six frames after the last one at the soonest, only onto six free cells, and only when
-    /// the food lies across, well behind, or the way ahead is shut; walls, segments, Player 2 and
-    /// its lane are kept clear.
+    /// the food lies across, well behind, or the way ahead is shut. Walls and segments are kept
+    /// clear; with Player 2 in play, so are its lane and (0, 0), where its new segments start, and
+    /// the centre line is crossed left of x 10.
     /// </summary>
     public void SteerPlayer1(Func<bool> done)
     {
@@ -68,7 +69,7 @@ public class ExampleRun : IDisposable
         {
             (int x, int y) head = Positions("Player 1")[0], food = Positions("Food")[0];
             if (lane && head.y * food.y < 0 && food.x > 10) food = (10, food.y);
-            HashSet<(int, int)> blocked = Positions("Segment(Clone)").Concat(Positions("Player 2")).ToHashSet();
+            HashSet<(int, int)> blocked = Positions("Segment(Clone)").ToHashSet();
             bool Free(int x, int y) => Math.Abs(x) < 30 && Math.Abs(y) < 15 && !blocked.Contains((x, y)) && !(lane && y == 0 && (x == 0 || x >= 20));
             (int x, int y) next = (head.x + direction.x, head.y + direction.y), left = (-direction.y, direction.x);
             int along = (food.x - next.x) * direction.x + (food.y - next.y) * direction.y;

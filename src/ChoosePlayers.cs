@@ -9,6 +9,7 @@ public class ChoosePlayers : MonoBehaviour
     /// with fewer players.
     /// </summary>
     public void on1PlayerButtonClicked(){
+        DataHolder.reset();
         DataHolder.set_is1Player();
         DataHolder.p2Play();
         DataHolder.p3Play();
@@ -22,6 +23,7 @@ public class ChoosePlayers : MonoBehaviour
     }
 
     public void on2PlayerButtonClicked(){
+        DataHolder.reset();
         DataHolder.set_is2Player();
         DataHolder.p3Play();
         DataHolder.p4Play();
@@ -32,6 +34,7 @@ public class ChoosePlayers : MonoBehaviour
     }
 
     public void on3PlayerButtonClicked(){
+        DataHolder.reset();
         DataHolder.set_is3Player();
         DataHolder.p4Play();
         DataHolder.set_p4_name("");
@@ -40,6 +43,7 @@ public class ChoosePlayers : MonoBehaviour
     }
 
     public void on4PlayerButtonClicked(){
+        DataHolder.reset();
         DataHolder.set_is4Player();
         DataHolder.set_HowMuchToWin(10);
         SceneManager.LoadScene("4 Player Entry Scene");

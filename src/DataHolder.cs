@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Static state carried across scene loads. It is never reset here, so mode flags and ready flags
-/// stay set for the rest of the process.
+/// Static state carried across scene loads. ChoosePlayers resets it when a mode is picked, so
+/// mode flags, ready flags and names do not carry over from an earlier round.
 /// </summary>
 public static class DataHolder
 {
@@ -26,8 +26,8 @@ public static class DataHolder
     static bool canP3Play = false;
     static bool canP4Play = false;
     /// <summary>
-    /// Several mode flags can end up true after more than one menu pick; PlayerFormatting checks
-    /// them in order from one player to four.
+    /// Only the last menu pick's flag is true; PlayerFormatting checks them in order from one
+    /// player to four.
     /// </summary>
     static bool is1Player = false;
     static bool is2Player = false;
@@ -119,6 +119,14 @@ public static class DataHolder
     /// </summary>
     public static bool canPlay(){
         return (canP1Play && canP2Play && canP3Play && canP4Play);
+    }
+    /// <summary>
+    /// Clears the mode flags, ready flags and names of an earlier round.
+    /// </summary>
+    public static void reset(){
+        is1Player = is2Player = is3Player = is4Player = false;
+        canP1Play = canP2Play = canP3Play = canP4Play = false;
+        p1_name = p2_name = p3_name = p4_name = null;
     }
     public static void set_is1Player(){
         is1Player = true;

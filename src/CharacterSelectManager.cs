@@ -31,10 +31,10 @@ public class CharacterSelectManager : MonoBehaviour
         }
 
         clickedButton.GetComponent<Outline>().effectDistance = new Vector2(20f, 20f);
-        string otherComponent = clickedButton.transform.parent.name;
+        string parentName = clickedButton.transform.parent.name;
         // A parent name outside these four cases still gets the outline but records no sprite and
         // marks no player ready.
-        switch(otherComponent){
+        switch(parentName){
             case "P1_Characters":
                 DataHolder.set_p1Sprite(clickedButton.GetComponent<Image>());
                 DataHolder.p1Play();

@@ -1,10 +1,10 @@
 using Xunit;
 
 /// <summary>
-/// One test for each job of the game, played through the example as a user plays it, then the
-/// rules the jobs rest on.
+/// One test for each thing the game does, played through the example as a user plays it, then
+/// the rules those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static readonly string[] TwoPlayers = { "click 2 Players", "click P1 Blue", "click P2 Green", "type P1_Name Ann", "type P2_Name Bob", "click Play" };
 
